@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Aladdin.EAP.Common.Extensibility;
 using Aladdin.EAP.Common.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 using Aladdin.EAP.Common.WCF;
 using Aladdin.EMS.SnsCommands.Commands;
 using Aladdin.EMS.SnsCommands.Handlers;

@@ -2,7 +2,7 @@ using Aladdin.EAP.Admin.Interfaces;
 using Aladdin.EAP.Admin.Interfaces.Actions;
 using Aladdin.EAP.Common.Interfaces;
 using Aladdin.EAP.Common.Extensibility;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 using Aladdin.EMS.SnsCommands.Commands;
 using Aladdin.EMS.SnsCommands.Handlers;
 

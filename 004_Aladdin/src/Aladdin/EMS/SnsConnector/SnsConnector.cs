@@ -12,7 +12,6 @@ using Aladdin.EMS.SnsConnector.Common;
 using Aladdin.EMS.SnsConnector.ServerAction;
 using log4net;
 using ITA.Common;
-using SnJmsClientCommands;
 namespace Aladdin.EMS.SnsConnector
 {
     /// <summary>

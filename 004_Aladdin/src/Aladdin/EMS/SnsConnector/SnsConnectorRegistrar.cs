@@ -5,7 +5,7 @@ using Aladdin.EAP.Interfaces.Extensions;
 using Aladdin.EMS.SDK.Connector;
 using Aladdin.EMS.SnsCommands;
 using Aladdin.EMS.SnsConnector.ServerAction;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 
 namespace Aladdin.EMS.SnsConnector
 {

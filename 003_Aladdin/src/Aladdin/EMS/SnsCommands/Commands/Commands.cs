@@ -71,6 +71,7 @@ namespace Aladdin.EMS.SnsCommands.Commands
         /// <summary>
         /// Тип Token.
         /// </summary>
+        [DataMember]
         public uint TokenType { get; set; }
     }
 

@@ -8,7 +8,7 @@ namespace Aladdin.EMS.SnsConnector.Common
     /// <summary>
     /// Предоставляет методы для работы с объектами SNS
     /// </summary>
-    public class SnsObjectWrapper : MCProperties
+    public partial class SnsObjectWrapper : MCProperties
     {
         #region Конструктор
         /// <summary>
@@ -63,24 +63,6 @@ namespace Aladdin.EMS.SnsConnector.Common
             set
             {
                 this[SnsKnownPropertyNames.ExternalId] = value;
-            }
-        }
-
-        /// <summary>
-        /// Тип токена
-        /// </summary>
-        public string TokenType
-        {
-            get
-            {
-                // The type is stored as text and passed unchanged to SnJmsAdapter.
-                string sResult = this[SnsKnownPropertyNames.TokenType];
-                return sResult;
-            }
-
-            set
-            {
-                this[SnsKnownPropertyNames.TokenType] = value;
             }
         }
 

@@ -1,5 +1,6 @@
 using Aladdin.EAP.Admin.Interfaces.Entities.EMS;
 using Aladdin.EMS.SDK.Connector;
+using Aladdin.EMS.SnsCommands.Common;
 using System;
 
 namespace Aladdin.EMS.SnsConnector.Common
@@ -8,33 +9,32 @@ namespace Aladdin.EMS.SnsConnector.Common
     /// Typed access to fields stored by name in a token record; the names used here must match
     /// those the record holds.
     /// </summary>
-    public class SnsObjectWrapper : UserDefinedObjectWrapper
+    public partial class SnsObjectWrapper
     {
+        /// <summary>
+        /// Конструктор на основе объекта под управление, созданного коннектором
+        /// </summary>
         public SnsObjectWrapper(TokenObject tokenObject)
-            : base(tokenObject)
+            : this((UserDefinedObject)tokenObject)
         {
 
         }
 
-        public string TokenID
-        {
-            get { return m_UserDefinedObject.GetValue("TokenID"); }
-            set { m_UserDefinedObject.SetValue("TokenID", value); }
-        }
-
-
+        /// <summary>
+        /// Тип токена
+        /// </summary>
         public uint TokenType
         {
             // A stored value that is not a number in the uint range throws on read.
-            get { return Convert.ToUInt32(m_UserDefinedObject.GetValue("TokenType")); }
+            get { return Convert.ToUInt32(this[SnsKnownPropertyNames.TokenType]); }
             // Stored as decimal text, so 5 is written as "5" and read back as 5.
-            set { m_UserDefinedObject.SetValue("TokenType", Convert.ToString(value)); }
+            set { this[SnsKnownPropertyNames.TokenType] = Convert.ToString(value); }
         }
 
 
     }
 
-    public static class UserDefinedObjectExtension
+    public static partial class UserDefinedObjectExtension
     {
         /// <summary>
         /// Creates a new wrapper on every call over the same token record.

@@ -7,7 +7,7 @@ namespace Aladdin.EMS.SnsConnector.Common
     /// <summary>
     /// Предоставляет методы расширения для класса UserDefinedObject
     /// </summary>
-    public static class UserDefinedObjectExtension
+    public static partial class UserDefinedObjectExtension
     {
         /// <summary>
         /// Возвращает обертку для объекта под управление

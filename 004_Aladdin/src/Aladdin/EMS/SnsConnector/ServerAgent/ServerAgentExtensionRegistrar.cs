@@ -1,6 +1,6 @@
 using Aladdin.EAP.Common.Extensibility;
 using Aladdin.EAP.Common.UI.Extensions;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 using Aladdin.EAP.Common.Interfaces;
 
 namespace Aladdin.EMS.SnsConnector.ServerAgent
