@@ -20,12 +20,7 @@ using Aladdin.EAP.Common.Entity;
 
 namespace Aladdin.EAP.Interfaces
 {
-    public enum EComponentStatus
-    {
-        Stopped,
-        Running,
-        Paused
-    }
+    public enum EComponentStatus { None }
 
     /// <summary>
     /// Контракт сервиса управления EAP
@@ -113,12 +108,7 @@ namespace Aladdin.EAP.Interfaces
 
 namespace Aladdin.EAP.Common
 {
-    public enum EOnPowerEventBehaviour
-    {
-        None,
-        Stop,
-        Pause
-    }
+    public enum EOnPowerEventBehaviour { None }
 }
 
 namespace Aladdin.EAP.Common.AccountSystem
