@@ -83,6 +83,14 @@ static int exists(const char *path)
     return access(path, F_OK) == 0;
 }
 
+/* tokens/SERIAL exists: the token is plugged in */
+static int plugged(const uint16_t *id)
+{
+    char path[PATH_SIZE];
+    token_path(id, "", path);
+    return exists(path);
+}
+
 static uint32_t write_text(const char *path, const char *text)
 {
     FILE *f = fopen(path, "w");
@@ -112,8 +120,7 @@ uint32_t SnGetTokenType(const uint16_t *id, uint32_t *type)
 uint32_t SnCreateSnFileOnToken(const uint16_t *id)
 {
     char path[PATH_SIZE];
-    token_path(id, "", path);
-    if (!exists(path))
+    if (!plugged(id))
         return ERROR_FILE_NOT_FOUND;
     token_path(id, ".sn", path);
     return write_text(path, "");
@@ -122,8 +129,7 @@ uint32_t SnCreateSnFileOnToken(const uint16_t *id)
 uint32_t SnDeleteSnFileOnToken(const uint16_t *id)
 {
     char path[PATH_SIZE];
-    token_path(id, "", path);
-    if (!exists(path))
+    if (!plugged(id))
         return ERROR_FILE_NOT_FOUND;
     token_path(id, ".sn", path);
     return unlink(path) == 0 ? ERROR_SUCCESS : ERROR_FILE_NOT_FOUND;
@@ -132,8 +138,7 @@ uint32_t SnDeleteSnFileOnToken(const uint16_t *id)
 uint32_t SnCheckSnFileOnToken(const uint16_t *id, int32_t *isFile)
 {
     char path[PATH_SIZE];
-    token_path(id, "", path);
-    if (!exists(path))
+    if (!plugged(id))
         return ERROR_FILE_NOT_FOUND;
     token_path(id, ".sn", path);
     *isFile = exists(path);
@@ -145,8 +150,7 @@ uint32_t SnAddTokenToUser(const uint16_t *tokenId, uint32_t tokenType, const uin
                           const uint16_t *credDomain, const uint16_t *credPassword)
 {
     char path[PATH_SIZE], text[64];
-    token_path(tokenId, "", path);
-    if (!exists(path))
+    if (!plugged(tokenId))
         return ERROR_FILE_NOT_FOUND;
     assignment_path(tokenId, userSid, 1, path);
     snprintf(text, sizeof text, "%u %d\n", tokenType, passwordInside ? 1 : 0);
