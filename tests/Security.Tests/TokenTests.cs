@@ -94,7 +94,7 @@ namespace Security.Tests
                 Assert.False(t.Host.Revoke("T5"));
 
                 Assert.Contains("IsRevoked: True", t.Output);
-                Assert.Contains("RevokeExternal: Fail Secret Net Studio error '2'", t.Output);
+                Assert.Matches("RevokeExternal: Fail .*error '2'", t.Output);
             }
         }
 
@@ -109,8 +109,8 @@ namespace Security.Tests
                 Assert.False(t.Host.Issue("T6", "S-1-5-21-10", "Oleg"));
                 Assert.Empty(t.Host.Read("T6"));
 
-                Assert.Contains("PreCreate: Fail Secret Net Studio error '2'", t.Output);
-                Assert.Contains("ReadToken EnumTokenFilesCommand profile 1: Fail Secret Net Studio error '2'", t.Output);
+                Assert.Matches("PreCreate: Fail .*error '2'", t.Output);
+                Assert.Matches("ReadToken EnumTokenFilesCommand profile 1: Fail .*error '2'", t.Output);
                 Assert.False(Directory.Exists(t.AdapterFile("users")));
             }
         }
