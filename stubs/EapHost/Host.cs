@@ -215,13 +215,16 @@ namespace EapHost
         }
 
         /// <summary>
-        /// Серверное действие SnsServerAction с аргументом text; возвращает его Result
+        /// Серверное действие SnsServerAction с аргументом text: сервер передает аргументы обработчику,
+        /// чье имя команды равно их OperationName; возвращает его Result
         /// </summary>
         public string Action(string text)
         {
             List<Type> types = KnownTypes("ServerHost");
             var args = (ServerActionArgsBase)Cross(new SnsServerActionArgs { ArgValue = text }, typeof(ServerActionArgsBase), types, types);
-            IServerActionHandler handler = ExtensionPoints["ServerHost"].Container.ResolveAll<IServerActionHandler>().First(h => h.CommandName == "SnsServerAction");
+            IServerActionHandler handler = ExtensionPoints["ServerHost"].Container.ResolveAll<IServerActionHandler>().FirstOrDefault(h => h.CommandName == args.OperationName);
+            if (handler == null)
+                throw new InvalidOperationException(string.Format("нет обработчика серверного действия '{0}'", args.OperationName));
             var result = (SnsServerActionResult)Cross(handler.Execute(new CommandContext(), args), typeof(ServerActionResultBase), types, types);
             return result == null ? null : result.Result;
         }

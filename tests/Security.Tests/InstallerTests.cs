@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Aladdin.EAP.Admin.Interfaces.Entities;
@@ -34,7 +35,12 @@ namespace Security.Tests
                 Assert.Equal(new[] { "ConnectorId", "Username", "Domain", "Password", "PasswordInside" }, stored.ValuesMetadataObj.Select(v => v.Code));
                 Assert.Equal(EProfileValueMetadataType.Boolean, stored.ValuesMetadataObj.Last().ValueType);
                 Assert.Equal("2A9DA19F-2691-4D59-A2E3-AD705EA865B6", stored.ValuesMetadataObj[0].DefaultValue);
+                // a second run finds the metadata stored and is no failure
+                InstallerCustomAction.RegisterProfileMetadata();
+                Assert.Equal(1, Count(t.Output, "metadata imported"));
             }
+            // with the service gone the installer hears of the failure
+            Assert.ThrowsAny<Exception>(() => InstallerCustomAction.RegisterProfileMetadata());
         }
 
         [Fact]

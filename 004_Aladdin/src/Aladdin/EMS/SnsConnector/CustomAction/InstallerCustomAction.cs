@@ -19,8 +19,8 @@ namespace Aladdin.EMS.SnsConnector.CustomAction
         #region RegisterProfileMetadata
         public static void RegisterProfileMetadata()
         {
-            // Every failure is swallowed, so a failed registration never stops the installer and
-            // leaves no trace.
+            // A failure is passed on to the installer, so a failed registration is not reported
+            // as success; an import refused because the definition is stored already is not one.
             try
             {
                 string pmdXml = Helper.GetResource(typeof(InstallerCustomAction).Assembly, "SNS_CONNECTOR.xml", "Aladdin.EMS.SnsConnector.Metadata");
@@ -30,6 +30,10 @@ namespace Aladdin.EMS.SnsConnector.CustomAction
             }
             catch (Exception)
             {
+                if (new ControlClient().GetProfileMetadataByCode("SNS_CONNECTOR_PROFILE") == null)
+                {
+                    throw;
+                }
             }
         }
         #endregion
@@ -57,6 +61,7 @@ namespace Aladdin.EMS.SnsConnector.CustomAction
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -74,8 +79,11 @@ namespace Aladdin.EMS.SnsConnector.CustomAction
                 ControlClient controlClient = new ControlClient();
                 var dbProfileMetadata = controlClient.GetProfileMetadataByCode(profileMetadataCode);
 
-                // If no definition with this code is stored, dbProfileMetadata is null and the
-                // exception is swallowed below, so no profile is changed.
+                // If no definition with this code is stored, there is no profile of it to change.
+                if (dbProfileMetadata == null)
+                {
+                    return;
+                }
                 var profiles = controlClient.GetProfiles().Where(p => p.ProfileMetadataId == dbProfileMetadata.Id);
                 foreach (var profile in profiles)
                 {
@@ -99,6 +107,7 @@ namespace Aladdin.EMS.SnsConnector.CustomAction
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion

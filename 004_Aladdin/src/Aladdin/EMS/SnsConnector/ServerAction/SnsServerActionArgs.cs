@@ -17,8 +17,8 @@ namespace Aladdin.EMS.SnsConnector.ServerAction
         {
             get
             {
-                // Always "CONFIG_READ", whatever ArgValue holds.
-                return "CONFIG_READ";
+                // The command name of SnsServerActionHandler, whatever ArgValue holds.
+                return "SnsServerAction";
             }
         }
 
