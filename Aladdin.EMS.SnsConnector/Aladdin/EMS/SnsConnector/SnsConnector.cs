@@ -163,13 +163,12 @@ namespace Aladdin.EMS.SnsConnector
 
             // One EnumTokenFilesCommand per profile, all for the same token. Each result comes
             // back to GetReadTokenResult together with its profile.
-            var commands = profiles.Select(p => new EnumTokenFilesCommand
+            return profiles.Select(p => new EnumTokenFilesCommand
             {
                 ConnectorId = Id,
                 ProfileId = p.Id,
                 TokenId = tokenId
             }).ToArray();
-            return commands;
         }
 
         /// <summary>
@@ -284,8 +283,7 @@ namespace Aladdin.EMS.SnsConnector
                 var result = new CommandResultInfo();
 
                 result.State = CommandResultState.Success;
-                // Fixed text. string.Format has no arguments to insert here.
-                result.Description = string.Format("Файл SNS удален с КН");
+                result.Description = "Файл SNS удален с КН";
 
                 return result;
             }
@@ -424,7 +422,7 @@ namespace Aladdin.EMS.SnsConnector
                 var result = new CommandResultInfo();
 
                 result.State = CommandResultState.Success;
-                result.Description = string.Format("Файл SNS создан на КН");
+                result.Description = "Файл SNS создан на КН";
 
                 return result;
             }

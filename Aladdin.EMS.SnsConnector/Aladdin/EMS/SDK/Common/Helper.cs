@@ -24,7 +24,6 @@ namespace Aladdin.EMS.SDK.Common
             if (resourceName == null)
                 throw new ArgumentNullException("resourceName");
 
-            string result;
             // The manifest name is ns and resourceName joined by a dot, e.g. "A.B" and "x.xml"
             // give "A.B.x.xml". If no resource has that name, GetManifestResourceStream returns
             // null and the StreamReader constructor throws ArgumentNullException.
@@ -32,9 +31,8 @@ namespace Aladdin.EMS.SDK.Common
             {
                 // The using block disposes the reader, and with it the resource stream, once the
                 // whole text is read.
-                result = sr.ReadToEnd();
+                return sr.ReadToEnd();
             }
-            return result;
         }
     }
 }

@@ -39,8 +39,7 @@ namespace Aladdin.EMS.SnsConnector.Common
             {
                 // Each property reads and writes one key from SnsKnownPropertyNames in the base
                 // property set.
-                string sResult = this[SnsKnownPropertyNames.TokenID];
-                return sResult;
+                return this[SnsKnownPropertyNames.TokenID];
             }
 
             set
@@ -73,8 +72,7 @@ namespace Aladdin.EMS.SnsConnector.Common
         {
             get
             {
-                string sResult = this[SnsKnownPropertyNames.Title];
-                return sResult;
+                return this[SnsKnownPropertyNames.Title];
             }
 
             set
@@ -91,8 +89,7 @@ namespace Aladdin.EMS.SnsConnector.Common
             get
             {
                 // This key is not TokenID, even though both hold the serial after issuance.
-                string sResult = this[SnsKnownPropertyNames.ExternalTokenId];
-                return sResult;
+                return this[SnsKnownPropertyNames.ExternalTokenId];
             }
 
             set
@@ -108,8 +105,7 @@ namespace Aladdin.EMS.SnsConnector.Common
         {
             get
             {
-                string sResult = this[SnsKnownPropertyNames.DisplayName];
-                return sResult;
+                return this[SnsKnownPropertyNames.DisplayName];
             }
 
             set

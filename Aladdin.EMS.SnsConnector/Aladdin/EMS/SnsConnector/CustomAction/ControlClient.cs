@@ -720,11 +720,11 @@ namespace Aladdin.EMS.SnsConnector.CustomAction
 		/// <param name="name">Имя профиля</param>
 		/// <param name="desc">Описание</param>
 		/// <param name="parameters">Параметры профиля</param>
-		public void UpdateProfileMetadata(int profileId, string name, string desc, ProfileValueMetadata[] parameters, string verion = null)
+		public void UpdateProfileMetadata(int profileId, string name, string desc, ProfileValueMetadata[] parameters, string version = null)
 		{
 			// The optional version defaults to null and is always forwarded, so omitting it sends
 			// an explicit null rather than skipping the argument.
-			DoWithValidation(proxy => proxy.UpdateProfileMetadata(profileId, name, desc, parameters, verion));
+			DoWithValidation(proxy => proxy.UpdateProfileMetadata(profileId, name, desc, parameters, version));
 		}
 
 		/// <summary>
