@@ -316,11 +316,12 @@ namespace EapHost
         }
 
         /// <summary>
-        /// Закрывает сервис управления
+        /// Закрывает сервис управления; Mono, закрывая сервис сразу после открытия, ждет весь
+        /// срок закрытия (минуту), поэтому срок - секунда
         /// </summary>
         public void Dispose()
         {
-            m_Service.Close();
+            m_Service.Close(TimeSpan.FromSeconds(1));
         }
 
         #endregion

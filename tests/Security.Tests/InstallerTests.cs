@@ -39,7 +39,9 @@ namespace Security.Tests
                 InstallerCustomAction.RegisterProfileMetadata();
                 Assert.Equal(1, Count(t.Output, "metadata imported"));
             }
-            // with the service gone the installer hears of the failure
+            // with no service at the port the installer hears of the failure (Mono may still accept
+            // on the closed host's port and never answer)
+            TestHost.UseFreePort();
             Assert.ThrowsAny<Exception>(() => InstallerCustomAction.RegisterProfileMetadata());
         }
 

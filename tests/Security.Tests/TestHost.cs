@@ -18,11 +18,19 @@ namespace Security.Tests
             Dir = Path.Combine(Path.GetTempPath(), "sns-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Dir, "tokens"));
             Environment.SetEnvironmentVariable("SNJMSADAPTER_DIR", Dir);
+            UseFreePort();
+            Host = new EapHost.Host(m_Output);
+        }
+
+        /// <summary>
+        /// Points EAP_NETTCP_PORT at a port that nothing listens on
+        /// </summary>
+        public static void UseFreePort()
+        {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Environment.SetEnvironmentVariable("EAP_NETTCP_PORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
             listener.Stop();
-            Host = new EapHost.Host(m_Output);
         }
 
         public EapHost.Host Host { get; private set; }
