@@ -1,8 +1,10 @@
 // Stand-in for the EAP SDK's WCF client base and the server agent's extension contract (the real SDK
 // ships with the EAP server and can't be had here). Mono has no named-pipe transport, so an address
 // net.pipe://HOST/PATH is reached as net.tcp://HOST:PORT/PATH (security None), PORT from the
-// environment variable EAP_NETTCP_PORT, default 8808.
+// environment variable EAP_NETTCP_PORT, default 8808. The clients of one address share one channel:
+// Mono's net.tcp listener now and then leaves a further session to the same service unanswered.
 using System;
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.Windows.Forms;
 using Aladdin.EAP.Interfaces;
@@ -14,8 +16,8 @@ namespace ITA.Common.Host
     /// </summary>
     public abstract class RemoteClientBase<T> where T : class
     {
+        private static readonly Dictionary<Uri, T> s_Proxies = new Dictionary<Uri, T>();
         private ChannelFactory<T> m_Factory;
-        private T m_Proxy;
 
         /// <summary>
         /// Адрес net.tcp, по которому достижим адрес net.pipe на этой машине
@@ -38,18 +40,24 @@ namespace ITA.Common.Host
         }
 
         /// <summary>
-        /// Вызывает сервис; канал в состоянии Faulted заменяется новым
+        /// Вызывает сервис через общий для адреса канал; канал в состоянии Faulted заменяется новым
         /// </summary>
         protected TResult DoWithValidation<TResult>(Func<T, TResult> call)
         {
-            var channel = m_Proxy as ICommunicationObject;
-            if (channel == null || channel.State == CommunicationState.Faulted)
+            T proxy;
+            lock (s_Proxies)
             {
-                if (channel != null)
-                    channel.Abort();
-                m_Proxy = m_Factory.CreateChannel();
+                Uri address = m_Factory.Endpoint.Address.Uri;
+                s_Proxies.TryGetValue(address, out proxy);
+                var channel = proxy as ICommunicationObject;
+                if (channel == null || channel.State == CommunicationState.Faulted || channel.State == CommunicationState.Closed)
+                {
+                    if (channel != null)
+                        channel.Abort();
+                    s_Proxies[address] = proxy = m_Factory.CreateChannel();
+                }
             }
-            return call(m_Proxy);
+            return call(proxy);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -11,6 +12,7 @@ namespace Security.Tests
     /// </summary>
     sealed class TestHost : IDisposable
     {
+        private static readonly HashSet<int> s_UsedPorts = new HashSet<int>();
         private readonly StringWriter m_Output = new StringWriter();
 
         public TestHost()
@@ -23,14 +25,21 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// Points EAP_NETTCP_PORT at a port that nothing listens on
+        /// Points EAP_NETTCP_PORT at a port that nothing listens on and no earlier host used (clients
+        /// keep their channel to an address)
         /// </summary>
         public static void UseFreePort()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Environment.SetEnvironmentVariable("EAP_NETTCP_PORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
-            listener.Stop();
+            int port;
+            do
+            {
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+            }
+            while (!s_UsedPorts.Add(port));
+            Environment.SetEnvironmentVariable("EAP_NETTCP_PORT", port.ToString());
         }
 
         public EapHost.Host Host { get; private set; }
