@@ -40,7 +40,7 @@ namespace ITA.Common.Host
         }
 
         /// <summary>
-        /// Вызывает сервис через общий для адреса канал; канал в состоянии Faulted заменяется новым
+        /// Вызывает сервис через общий для адреса канал; канал в состоянии Faulted или Closed заменяется новым
         /// </summary>
         protected TResult DoWithValidation<TResult>(Func<T, TResult> call)
         {
